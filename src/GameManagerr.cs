@@ -8,6 +8,7 @@ public class GameManagerr: MonoBehaviour {
 	public static string abc;
 	public static bool GAME_PAUSED;
 	public static bool Mission_Complete;
+	public static bool GAME_FINISH;
 	private void Start()
 	{
 		// Static fields outlive scene reloads, so each scene start clears the counters and flags

@@ -39,7 +39,7 @@ public class gamesGui : MonoBehaviour {
 	
 	void Update(){	
 	  if( !GameManagerr.Mission_Complete){
-		if(!GameManager.GAME_FINISH){
+		if(!GameManagerr.GAME_FINISH){
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			if(showQuit==false) {
 				showQuit=true;
@@ -84,12 +84,12 @@ public class gamesGui : MonoBehaviour {
 		GUI .DrawTexture (new Rect(0,0,w,h), MissionComplete);
 		if (GUI.Button(new Rect(w*0.25f,h*0.4f,w*0.2f,h*0.2f),"",MenuButton)){
 			Time.timeScale=1;
-			GameManager.GAME_FINISH=false;
+			GameManagerr.GAME_FINISH=false;
 			Application.LoadLevel (0);
 		}
 		if (GUI.Button(new Rect(w*0.55f,h*0.4f,w*0.2f,h*0.2f),"",RestartButton)){
 			Time.timeScale=1;
-			GameManager.GAME_FINISH=false;
+			GameManagerr.GAME_FINISH=false;
 			Application.LoadLevel (Application.loadedLevelName);
 			GamePlayControlls.SetActive(true);
 			

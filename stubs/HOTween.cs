@@ -1,0 +1,2 @@
+// Stand-in for the HOTween tweening library: gamesGui names its namespace and calls nothing of it.
+namespace Holoville.HOTween {}

@@ -48,6 +48,7 @@ public class gamesGui : MonoBehaviour {
 			}else if(showQuit==true){
 				showQuit=false;
 				GameManagerr.GAME_PAUSED=false;	
+				Time.timeScale=1;
 			}
 		}
 		}}
@@ -98,8 +99,8 @@ public class gamesGui : MonoBehaviour {
 	
 	void showPauseDialog(){
 	
-		// Freezing here on every pass also covers a pause started from Escape, which never touches
-		// timeScale.
+		// Freezing here on every pass also covers a pause started from Escape, which doesn't stop
+		// time itself.
 		Time.timeScale=0;
 		if(Show==true){
 				AdBuddizBinding.ShowAd();

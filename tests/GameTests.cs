@@ -45,11 +45,14 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void EscapePauses() {
-		var output = Run("esc\n\n");
+	public void EscapePausesAndSecondEscapeResumes() {
+		var output = Run("esc\n\nesc\n\ntap=1850,50\n");
 		Assert.Contains("AdBuddiz: ad shows", output);
 		Assert.Contains(Paused, Frame(output, 1));
 		Assert.Equal(Position(output, 1), Position(output, 2));
+		Assert.Contains(Running, Frame(output, 3));
+		Assert.NotEqual(Position(output, 3), Position(output, 4));
+		Assert.Contains(Paused, Frame(output, 5));
 	}
 
 	[Fact]

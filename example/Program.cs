@@ -34,7 +34,7 @@ for (int frame = 1; (line = Console.ReadLine()) != null; frame++) {
 			case "tap": Input.tap = new Vector3(value[0], value[1], 0); break;
 			case "fwd": player.movefwd(); break;
 			case "ad": ads.adshow(); break;
-			case "kill": GameManagerr.ENEMIES_KILLED++; break;
+			case "kill": GameManager.ENEMIES_KILLED++; break;
 		}
 	}
 	Send("FixedUpdate");
@@ -44,8 +44,8 @@ for (int frame = 1; (line = Console.ReadLine()) != null; frame++) {
 	}
 	Send("OnGUI");
 	var at = player.transform.position;
-	Console.WriteLine($"frame {frame} timeScale={Time.timeScale} paused={GameManagerr.GAME_PAUSED}"
-		+ $" kills={GameManagerr.ENEMIES_KILLED}/{GameManagerr.ENEMIES_TO_BE_KILLED} drawn={string.Join("+", GUI.drawn.Select(texture => texture.name).DefaultIfEmpty("none"))}"
+	Console.WriteLine($"frame {frame} timeScale={Time.timeScale} paused={GameManager.GAME_PAUSED}"
+		+ $" kills={GameManager.ENEMIES_KILLED}/{GameManager.ENEMIES_TO_BE_KILLED} drawn={string.Join("+", GUI.drawn.Select(texture => texture.name).DefaultIfEmpty("none"))}"
 		+ $" pos={at.x:0.00},{at.y:0.00},{at.z:0.00} loading={loading.image.activeSelf && loading.images.activeSelf}"
 		+ $" fill={loading.ima.fillAmount:0.00} sound={(AudioListener.pause ? "off" : "on")}");
 	if (Application.requested is int level) {
@@ -61,7 +61,7 @@ void Load(int level) {
 	loading = new imageColor { ima = new Image(), image = new GameObject(), images = new GameObject() };
 	ads = new UnityAdShow();
 	var gui = new gamesGui { pauseDialog = new Texture2D { name = "pauseDialog" }, MissionComplete = new Texture2D { name = "MissionComplete" }, GamePlayControlls = new GameObject() };
-	scene = new MonoBehaviour[] { new GameManagerr(), gui, player, loading, ads };
+	scene = new MonoBehaviour[] { new GameManager(), gui, player, loading, ads };
 	Send("Awake");
 	Send("Start");
 	Console.WriteLine($"level {level} {Application.loadedLevelName} sleepTimeout={Screen.sleepTimeout}");

@@ -28,7 +28,7 @@ public class gamesGui : MonoBehaviour {
 		w=Screen.width;
 		h=Screen.height;
 		Show=true;
-		GameManagerr.ResetData();
+		GameManager.ResetData();
 		
 		if (PlayerPrefs.GetInt("SOUND",1) == 0){
 	   		AudioListener.pause = true;
@@ -38,16 +38,16 @@ public class gamesGui : MonoBehaviour {
 	}
 	
 	void Update(){	
-	  if( !GameManagerr.Mission_Complete){
-		if(!GameManagerr.GAME_FINISH){
+	  if( !GameManager.Mission_Complete){
+		if(!GameManager.GAME_FINISH){
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			if(showQuit==false) {
 				showQuit=true;
-				GameManagerr.GAME_PAUSED=true;
+				GameManager.GAME_PAUSED=true;
 				AdBuddizBinding.ShowAd();
 			}else if(showQuit==true){
 				showQuit=false;
-				GameManagerr.GAME_PAUSED=false;	
+				GameManager.GAME_PAUSED=false;	
 				Time.timeScale=1;
 			}
 		}
@@ -59,7 +59,7 @@ public class gamesGui : MonoBehaviour {
 		if(Time.timeScale==1){
 		if (GUI.Button(new Rect(w*0.94f,h*0.00105f,w*0.05f,h*0.09f),"",pauseButton)){
 			Time.timeScale=0f;
-			GameManagerr.GAME_PAUSED=true;
+			GameManager.GAME_PAUSED=true;
 			showQuit=true;
 			if(Show==true){
 				AdBuddizBinding.ShowAd();
@@ -68,10 +68,10 @@ public class gamesGui : MonoBehaviour {
 		}}
 		
 		// Tested on every GUI pass, so the screen also shows when both counts are zero.
-		if(GameManagerr.ENEMIES_TO_BE_KILLED==GameManagerr.ENEMIES_KILLED){
+		if(GameManager.ENEMIES_TO_BE_KILLED==GameManager.ENEMIES_KILLED){
 			showMissionComplete();
 		}
-		if(GameManagerr.GAME_PAUSED){
+		if(GameManager.GAME_PAUSED){
 			showPauseDialog();
 		}
 	
@@ -85,12 +85,12 @@ public class gamesGui : MonoBehaviour {
 		GUI .DrawTexture (new Rect(0,0,w,h), MissionComplete);
 		if (GUI.Button(new Rect(w*0.25f,h*0.4f,w*0.2f,h*0.2f),"",MenuButton)){
 			Time.timeScale=1;
-			GameManagerr.GAME_FINISH=false;
+			GameManager.GAME_FINISH=false;
 			Application.LoadLevel (0);
 		}
 		if (GUI.Button(new Rect(w*0.55f,h*0.4f,w*0.2f,h*0.2f),"",RestartButton)){
 			Time.timeScale=1;
-			GameManagerr.GAME_FINISH=false;
+			GameManager.GAME_FINISH=false;
 			Application.LoadLevel (Application.loadedLevelName);
 			GamePlayControlls.SetActive(true);
 			
@@ -109,17 +109,17 @@ public class gamesGui : MonoBehaviour {
 			GUI .DrawTexture (new Rect(0,0,w,h), pauseDialog);
 			if (GUI.Button(new Rect(w*0.2f,h*0.4f,w*0.2f,w*0.2f),"",MenuButton)){
 				Time.timeScale=1;
-				GameManagerr.GAME_PAUSED=false;
+				GameManager.GAME_PAUSED=false;
 				Application.LoadLevel (0);
 			}
 			if (GUI.Button(new Rect(w*0.4f,h*0.4f,w*0.2f,w*0.2f),"",RestartButton)){
 				Time.timeScale=1;
-				GameManagerr.GAME_PAUSED=false;
+				GameManager.GAME_PAUSED=false;
 				Application.LoadLevel (Application.loadedLevel);
 				GamePlayControlls.SetActive(true);			
 			}
 			if (GUI.Button(new Rect(w*0.6f,h*0.4f,w*0.2f,w*0.2f),"",ResumeButton)){
-				GameManagerr.GAME_PAUSED=false;
+				GameManager.GAME_PAUSED=false;
 				Time.timeScale=1;
 				// Clearing showQuit makes the next Escape pause again rather than unpause.
 				showQuit=false;

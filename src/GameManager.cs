@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class GameManagerr: MonoBehaviour {
+public class GameManager: MonoBehaviour {
 
 	public static int ENEMIES_KILLED;
 	public static int ENEMIES_TO_BE_KILLED =32;
